@@ -108,8 +108,8 @@ namespace TaskOrganizer.Controls {
             if (goal.IsDone)
                 return;
             
-            theApp.GoalManager.SetGoalDone(goal, true);
-            theApp.GoalMonitor.CheckGoals();
+            theApp.Data.CompleteGoal(goal, true);
+            theApp.CurrentMainWindow.RefreshGoalItems();
         }
         
         private void DoneCheckBox_Unchecked(object sender, System.Windows.RoutedEventArgs e)
@@ -118,16 +118,16 @@ namespace TaskOrganizer.Controls {
             if (! goal.IsDone)
                 return;
 
-            theApp.GoalManager.SetGoalDone(goal, false);
-            theApp.GoalMonitor.CheckGoals();
+            theApp.Data.CompleteGoal(goal, false);
+            theApp.CurrentMainWindow.RefreshGoalItems();
         }
 
         private void DeleteButton_Click(object sender, System.Windows.RoutedEventArgs e)
         {
             DataClasses.Goal goal = this.DataContext as DataClasses.Goal;
-            theApp.GoalManager.DeleteGoal(goal);
+            theApp.Data.DeleteGoal(goal);
 
-            theApp.GoalMonitor.CheckGoals();
+            theApp.CurrentMainWindow.RefreshGoalItems();
         }
 
         private void PriorityLabel_MouseLeftButtonUp(object sender, System.Windows.Input.MouseButtonEventArgs e)
@@ -145,30 +145,30 @@ namespace TaskOrganizer.Controls {
         {
             DataClasses.Goal goal = this.DataContext as DataClasses.Goal;
 
-            theApp.GoalManager.Database.UpdateGoalField(goal.goalId, "9", "priority");
+            theApp.Data.Database.UpdateGoalField(goal.goalId, "9", "priority");
             goal.Priority = 9;
 
-            theApp.GoalMonitor.CheckGoals();
+            theApp.CurrentMainWindow.RefreshGoalItems();
         }
 
         private void MediumPriorityItem_Click(object sender, System.Windows.RoutedEventArgs e)
         {
             DataClasses.Goal goal = this.DataContext as DataClasses.Goal;
 
-            theApp.GoalManager.Database.UpdateGoalField(goal.goalId, "5", "priority");
+            theApp.Data.Database.UpdateGoalField(goal.goalId, "5", "priority");
             goal.Priority = 5;
 
-            theApp.GoalMonitor.CheckGoals();
+            theApp.CurrentMainWindow.RefreshGoalItems();
         }
 
         private void LowPriorityItem_Click(object sender, System.Windows.RoutedEventArgs e)
         {
             DataClasses.Goal goal = this.DataContext as DataClasses.Goal;
 
-            theApp.GoalManager.Database.UpdateGoalField(goal.goalId, "1", "priority");
+            theApp.Data.Database.UpdateGoalField(goal.goalId, "1", "priority");
             goal.Priority = 1;
 
-            theApp.GoalMonitor.CheckGoals();
+            theApp.CurrentMainWindow.RefreshGoalItems();
         }
         #endregion <- priority
 
@@ -188,7 +188,7 @@ namespace TaskOrganizer.Controls {
                 {
                     DataClasses.Goal goal = this.DataContext as DataClasses.Goal;
 
-                    theApp.GoalManager.Database.UpdateGoalField(goal.goalId, TitleEditBox.Text.Trim(), "name");
+                    theApp.Data.Database.UpdateGoalField(goal.goalId, TitleEditBox.Text.Trim(), "name");
                     TitleLabel.Text = TitleEditBox.Text.Trim();
                 }
                 TitleLabel.Visibility = System.Windows.Visibility.Visible;
@@ -217,7 +217,7 @@ namespace TaskOrganizer.Controls {
             {
                 DataClasses.Goal goal = this.DataContext as DataClasses.Goal;
 
-                theApp.GoalManager.Database.UpdateGoalField(goal.goalId, TitleEditBox.Text.Trim(), "name");
+                theApp.Data.Database.UpdateGoalField(goal.goalId, TitleEditBox.Text.Trim(), "name");
                 TitleLabel.Text = TitleEditBox.Text.Trim();
             }
             TitleLabel.Visibility = System.Windows.Visibility.Visible;

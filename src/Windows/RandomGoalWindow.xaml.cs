@@ -43,17 +43,17 @@ namespace TaskOrganizer.Windows
             // its position in areas.
             AreaFilter.Items.Add(new ComboBoxItem { Content = _L("All"), Tag = -1 });
 
-            foreach (var la in theApp.Data.areas)
+            foreach (var la in theApp.Data.Areas)
                 AreaFilter.Items.Add(new ComboBoxItem { Content = la.name, Tag = la.areaId });
 
             // Select "All" when every area or no area is current; otherwise select the first
             // current area.
-            if (theApp.Data.currentAreas.Count == theApp.Data.areas.Count)
+            if (theApp.Data.SelectedAreas.Count == theApp.Data.Areas.Count)
                 AreaFilter.SelectedIndex = 0;
-            else if (0 < theApp.Data.currentAreas.Count)
+            else if (0 < theApp.Data.SelectedAreas.Count)
             {
                 // The +1 skips the "All" entry at index 0.
-                var index = theApp.Data.areas.IndexOf(theApp.Data.currentAreas[0]) + 1;
+                var index = theApp.Data.Areas.IndexOf(theApp.Data.SelectedAreas[0]) + 1;
                 // This fires the area SelectionChanged handler before PriorityFilter has any
                 // items, so that draw stops at the null-selection guard.
                 AreaFilter.SelectedIndex = index;
@@ -167,9 +167,9 @@ namespace TaskOrganizer.Windows
 
             // Only open goals of the current collection count. Prepending each area changes only
             // list order, which a random pick ignores.
-            foreach (var area in theApp.Data.areas)
+            foreach (var area in theApp.Data.Areas)
                 goals.InsertRange(0,area.goals
-                    .Where(x => !x.IsCompleted && x.collectionId == theApp.Data.currentCollectionId)
+                    .Where(x => !x.IsDone && x.collectionId == theApp.Data.CurrentCollectionId)
                     .ToList());
 
             var selectedComboBoxItem = AreaFilter.SelectedItem as ComboBoxItem;
@@ -186,7 +186,7 @@ namespace TaskOrganizer.Windows
 
             if (-1 != currentPrio)
                 goals = goals
-                    .Where(x => x.priority == currentPrio)
+                    .Where(x => x.Priority == currentPrio)
                     .ToList();
 
             if (0 == goals.Count)

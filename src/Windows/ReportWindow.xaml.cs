@@ -1,5 +1,6 @@
 using System;
 using System.Collections.ObjectModel;
+using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
@@ -32,7 +33,7 @@ namespace TaskOrganizer.Windows
         {
             InitializeComponent();
             //
-            foreach (Area item in theApp.theProject.areas)
+            foreach (Area item in theApp.Data.Areas)
             {
                 // Every area starts out included. The row keeps the Area itself for its name and
                 // goals.
@@ -61,11 +62,11 @@ namespace TaskOrganizer.Windows
             //
             HorisontRadioButton();
             //
-            completedCheckBox.IsChecked = !theApp.theProject.theReportSettings.IsNoComment_checkOk;
+            completedCheckBox.IsChecked = !theApp.Data.ReportSettings.IsNoComment_checkOk;
             // Each box shows the inverse of its stored flag, and its Checked/Unchecked handlers
             // write that same inverse back. Assigning here leaves the settings as they were, but a
             // change of box state rebuilds the report.
-            titleCheckBox.IsChecked = !theApp.theProject.theReportSettings.IsNoImage;
+            titleCheckBox.IsChecked = !theApp.Data.ReportSettings.IsNoImage;
             //
             ViewReport();
         }
@@ -109,14 +110,14 @@ namespace TaskOrganizer.Windows
                 // Fits the columns into the printable width after the padding and one gap.
                 // Example: 816 wide gives (816 - 25 - 40) / 2 = 375.5 for two columns, or 751 for
                 // one.
-                document.ColumnWidth = (document.PageWidth - document.ColumnGap - document.PagePadding.Left - document.PagePadding.Right) / theApp.theProject.theReportSettings.colunmOfProtocol;
+                document.ColumnWidth = (document.PageWidth - document.ColumnGap - document.PagePadding.Left - document.PagePadding.Right) / theApp.Data.ReportSettings.colunmOfProtocol;
                 //
                 if (Double.NaN == document.ColumnWidth)
                 {
-                    document.ColumnWidth = (document.PageWidth - 50) / theApp.theProject.theReportSettings.colunmOfProtocol;
+                    document.ColumnWidth = (document.PageWidth - 50) / theApp.Data.ReportSettings.colunmOfProtocol;
                 }
                 //
-                printDlg.PrintDocument(((IDocumentPaginatorSource)document).DocumentPaginator, theApp.theProject.GetSketch(theApp.theProject.thisSketch).name);
+                printDlg.PrintDocument(((IDocumentPaginatorSource)document).DocumentPaginator, theApp.Data.Collections.First(x => x.collectionId == theApp.Data.CurrentCollectionId).title);
                 //
                 document.PageHeight = PaggerHeight;
                 // Restores the on-screen layout saved before printing.
@@ -142,12 +143,12 @@ namespace TaskOrganizer.Windows
         /// </summary>
         private void checkBoxControlerClick2_Click(object sender, RoutedEventArgs e)
         {
-            theApp.theProject.theReportSettings.IsNoImage = false;
+            theApp.Data.ReportSettings.IsNoImage = false;
             ViewReport();
         }
         private void checkBoxControlerClick2_Unclick(object sender, RoutedEventArgs e)
         {
-            theApp.theProject.theReportSettings.IsNoImage = true;
+            theApp.Data.ReportSettings.IsNoImage = true;
             ViewReport();
         }
         /// <summary>
@@ -156,18 +157,18 @@ namespace TaskOrganizer.Windows
         /// </summary>
         private void checkBoxControlerСheckOkClick1(object sender, RoutedEventArgs e)
         {
-            theApp.theProject.theReportSettings.IsNoComment_checkOk = false;
+            theApp.Data.ReportSettings.IsNoComment_checkOk = false;
             ViewReport();
         }
         private void checkBoxControlerСheckOkClick2(object sender, RoutedEventArgs e)
         {
-            theApp.theProject.theReportSettings.IsNoComment_checkOk = true;
+            theApp.Data.ReportSettings.IsNoComment_checkOk = true;
             ViewReport();
         }
         private void HorisontRadioButton()
         {
             // Any column count other than 1 shows the two-column toggle as active.
-            if (1 == theApp.theProject.theReportSettings.colunmOfProtocol)
+            if (1 == theApp.Data.ReportSettings.colunmOfProtocol)
             {
                 onePageToggle.IsChecked = true;
                 twoPageToggle.IsChecked = false;
@@ -199,7 +200,7 @@ namespace TaskOrganizer.Windows
             document.ColumnGap = 25;
             // The width is derived from the viewer's current width. Example: a 750 wide viewer
             // with two columns gives (750 - 70) / 2 = 340 per column.
-            document.ColumnWidth = (ReportWidth - 70) / theApp.theProject.theReportSettings.colunmOfProtocol;
+            document.ColumnWidth = (ReportWidth - 70) / theApp.Data.ReportSettings.colunmOfProtocol;
             document.Blocks.Clear();
             //
             foreach (ReportRow item in _list_objects) // Если включен в селекцию
@@ -233,10 +234,10 @@ namespace TaskOrganizer.Windows
                     {
 
                         // Only goals of the current sketch that belong to this area are listed.
-                        if (_sketchState.collectionId == theApp.theProject.thisSketch && _sketchState.areaId == item.objectState.areaId)
+                        if (_sketchState.collectionId == theApp.Data.CurrentCollectionId && _sketchState.areaId == item.objectState.areaId)
                         {
                             //
-                            if (theApp.theProject.theReportSettings.IsNoComment_checkOk || !_sketchState.isEnable)
+                            if (theApp.Data.ReportSettings.IsNoComment_checkOk || !_sketchState.IsDone)
                             {
 
                                 //
@@ -252,9 +253,9 @@ namespace TaskOrganizer.Windows
                                 Image im = new Image();
                                 BitmapImage bi3 = new BitmapImage();
                                 bi3.BeginInit();
-                                // Goals with isEnable set get the check-ok icon, the rest get
+                                // Done goals get the check-ok icon, the rest get
                                 // check-no.
-                                if (_sketchState.isEnable)
+                                if (_sketchState.IsDone)
                                 {
                                     bi3.UriSource = new Uri("pack://application:,,,/Resources/check-ok.png");
                                 }
@@ -287,9 +288,9 @@ namespace TaskOrganizer.Windows
                 Margin = new Thickness(0, 40, 0, 0)
             };
 
-            if (theApp.theProject.theReportSettings.IsNoImage == true)
+            if (theApp.Data.ReportSettings.IsNoImage == true)
             {
-                Run run = new Run(theApp.theProject.GetSketch(theApp.theProject.thisSketch).name);
+                Run run = new Run(theApp.Data.Collections.First(x => x.collectionId == theApp.Data.CurrentCollectionId).title);
                 pName.Inlines.Add(run);
                 // FirstBlock is null when no area is selected. In that case the title is the only
                 // block.
@@ -317,13 +318,13 @@ namespace TaskOrganizer.Windows
         {
             // Either toggle flips the count between 1 and 2, so clicking the one already on
             // switches to the other. Any value other than 1 becomes 1.
-            if (1 == theApp.theProject.theReportSettings.colunmOfProtocol)
+            if (1 == theApp.Data.ReportSettings.colunmOfProtocol)
             {
-                theApp.theProject.theReportSettings.colunmOfProtocol = 2;
+                theApp.Data.ReportSettings.colunmOfProtocol = 2;
             }
             else
             {
-                theApp.theProject.theReportSettings.colunmOfProtocol = 1;
+                theApp.Data.ReportSettings.colunmOfProtocol = 1;
             }
             //
             HorisontRadioButton();

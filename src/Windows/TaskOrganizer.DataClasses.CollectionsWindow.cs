@@ -51,7 +51,7 @@ namespace TaskOrganizer.Windows
             {
                 // Unlicensed users may keep up to four collections; asking for a fifth opens the
                 // upgrade screen first.
-                if (4 <= theApp.taskOrganizer.collections.Count)
+                if (4 <= theApp.Data.Collections.Count)
                 {
                     new MenuWindow() { Owner = this }.ShowDialog();
                     // The licence is checked again after the upgrade screen closes, and nothing is
@@ -60,44 +60,44 @@ namespace TaskOrganizer.Windows
                 }
             }
             
-            if (this.theApp.taskOrganizer.database.AddCollection(Resources.TextNewCollection, this.theApp.taskOrganizer.activeProfileId))
+            if (this.theApp.Data.Database.AddCollection(Properties.Resources.TextNewCollection, this.theApp.Data.CurrentProjectId))
             {
                 // The list is rebuilt from the database rather than appended to, so it matches the
                 // stored rows and their ids.
-                this.theApp.taskOrganizer.collections.Clear();
-                foreach (var proj in this.theApp.taskOrganizer.database.GetCollections(this.theApp.taskOrganizer.activeProfileId))
+                this.theApp.Data.Collections.Clear();
+                foreach (var proj in this.theApp.Data.Database.GetCollections(this.theApp.Data.CurrentProjectId))
                 {
-                    this.theApp.taskOrganizer.collections.Add(proj);
+                    this.theApp.Data.Collections.Add(proj);
                 }
             }
             // Setting ItemsSource to null first makes the ListBox re-read the same collection
             // instance.
             this.CollectionList.ItemsSource = null;
-            this.CollectionList.ItemsSource = this.theApp.taskOrganizer.collections;
+            this.CollectionList.ItemsSource = this.theApp.Data.Collections;
             // Selects the last entry, but only when one exists, so the index stays in range.
-            if (0 < this.theApp.taskOrganizer.collections.Count) this.CollectionList.SelectedIndex = this.theApp.taskOrganizer.collections.Count - 1;
+            if (0 < this.theApp.Data.Collections.Count) this.CollectionList.SelectedIndex = this.theApp.Data.Collections.Count - 1;
         }
         private void btnDelete_Click(object sender, RoutedEventArgs e)
         {
             var col = this.CollectionList.SelectedItem as Collection;
             if (col == null) return;
             // At least one collection must always remain.
-            if (1 == this.theApp.taskOrganizer.collections.Count)
+            if (1 == this.theApp.Data.Collections.Count)
                 return; // can't delete the last one
 
             // The index is captured before removal so the selection stays at the same position
             // after the list shrinks.
             int si = this.CollectionList.SelectedIndex;
-            this.theApp.taskOrganizer.database.DeleteCollection(col.collectionId);
-            this.theApp.taskOrganizer.collections.Remove(col);
+            this.theApp.Data.Database.DeleteCollection(col.collectionId);
+            this.theApp.Data.Collections.Remove(col);
             this.CollectionList.ItemsSource = null;
-            this.CollectionList.ItemsSource = this.theApp.taskOrganizer.collections;
+            this.CollectionList.ItemsSource = this.theApp.Data.Collections;
             // If the removed item was the last one, step back to the new last one. For example,
             // with 3 items, deleting index 2 selects index 1.
-            if (si >= this.theApp.taskOrganizer.collections.Count)
+            if (si >= this.theApp.Data.Collections.Count)
             {
-                if (0 < this.theApp.taskOrganizer.collections.Count) si = this.theApp.taskOrganizer.collections.Count - 1;
-                else si = this.theApp.taskOrganizer.collections.Count;
+                if (0 < this.theApp.Data.Collections.Count) si = this.theApp.Data.Collections.Count - 1;
+                else si = this.theApp.Data.Collections.Count;
             }
             this.CollectionList.SelectedIndex = si;
             this.CollectionList.Focus();
@@ -137,7 +137,7 @@ namespace TaskOrganizer.Windows
                     if (dialog.ShowDialog().Value)
                     {
                         col.title = dialog.NameTextBox.Text;
-                        this.theApp.taskOrganizer.database.UpdateCollection(col.collectionId, col.title, "name");
+                        this.theApp.Data.Database.UpdateCollection(col.collectionId, col.title, "name");
                         // Redraws the list so the changed title shows through DisplayMemberPath.
                         this.CollectionList.Items.Refresh();
                     }
