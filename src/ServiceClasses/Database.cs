@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Linq;
 using Microsoft.Data.Sqlite;
 using TaskOrganizer.DataClasses;
 
@@ -34,11 +36,8 @@ namespace TaskOrganizer.ServiceClasses
 
         public List<Project> GetProjects()
         {
-            var projects = new List<Project>();
-            using (var reader = Command("SELECT id, name FROM projects ORDER BY id").ExecuteReader())
-                while (reader.Read())
-                    projects.Add(new Project { projectId = reader.GetInt32(0), Name = reader.GetString(1) });
-            return projects;
+            return Query("SELECT id, name FROM projects ORDER BY id",
+                reader => new Project { projectId = reader.GetInt32(0), Name = reader.GetString(1) });
         }
 
         public void UpdateProject(int projectId, string value, string field)
@@ -65,11 +64,8 @@ namespace TaskOrganizer.ServiceClasses
 
         public List<Collection> GetCollections(int projectId)
         {
-            var collections = new List<Collection>();
-            using (var reader = Command("SELECT id, name FROM collections WHERE project_id = @project ORDER BY id", ("@project", projectId)).ExecuteReader())
-                while (reader.Read())
-                    collections.Add(new Collection { collectionId = reader.GetInt32(0), title = reader.GetString(1) });
-            return collections;
+            return Query("SELECT id, name FROM collections WHERE project_id = @project ORDER BY id",
+                reader => new Collection { collectionId = reader.GetInt32(0), title = reader.GetString(1) }, ("@project", projectId));
         }
 
         public void UpdateCollection(int collectionId, string value, string field)
@@ -93,11 +89,9 @@ namespace TaskOrganizer.ServiceClasses
 
         public List<Area> GetAreas(int projectId)
         {
-            var areas = new List<Area>();
-            using (var reader = Command("SELECT id, name, color, score FROM areas WHERE project_id = @project ORDER BY id", ("@project", projectId)).ExecuteReader())
-                while (reader.Read())
-                    areas.Add(new Area { areaId = reader.GetInt32(0), name = reader.GetString(1), color = reader.GetString(2), Score = reader.GetDouble(3) });
-            return areas;
+            return Query("SELECT id, name, color, score FROM areas WHERE project_id = @project ORDER BY id",
+                reader => new Area { areaId = reader.GetInt32(0), name = reader.GetString(1), color = reader.GetString(2), Score = reader.GetDouble(3) },
+                ("@project", projectId));
         }
 
         public void UpdateArea(int areaId, string value, string field)
@@ -122,20 +116,18 @@ namespace TaskOrganizer.ServiceClasses
         /// <summary>The goals of every area of the project.</summary>
         public List<Goal> GetGoals(int projectId)
         {
-            var goals = new List<Goal>();
-            using (var reader = Command(@"SELECT g.id, g.name, g.priority, g.done, g.collection_id, g.area_id FROM goals g
-                                          JOIN areas a ON a.id = g.area_id WHERE a.project_id = @project ORDER BY g.id", ("@project", projectId)).ExecuteReader())
-                while (reader.Read())
-                    goals.Add(new Goal
-                    {
-                        goalId = reader.GetInt32(0),
-                        name = reader.GetString(1),
-                        Priority = reader.GetInt32(2),
-                        IsDone = reader.GetBoolean(3),
-                        collectionId = reader.GetInt32(4),
-                        areaId = reader.GetInt32(5)
-                    });
-            return goals;
+            return Query(@"SELECT g.id, g.name, g.priority, g.done, g.collection_id, g.area_id FROM goals g
+                           JOIN areas a ON a.id = g.area_id WHERE a.project_id = @project ORDER BY g.id",
+                reader => new Goal
+                {
+                    goalId = reader.GetInt32(0),
+                    name = reader.GetString(1),
+                    Priority = reader.GetInt32(2),
+                    IsDone = reader.GetBoolean(3),
+                    collectionId = reader.GetInt32(4),
+                    areaId = reader.GetInt32(5)
+                },
+                ("@project", projectId));
         }
 
         public void UpdateGoalField(int goalId, string value, string field)
@@ -152,18 +144,17 @@ namespace TaskOrganizer.ServiceClasses
         #region -> settings
         public Settings LoadSettings()
         {
-            var settings = new Settings();
-            using (var reader = Command("SELECT window_left, window_top, window_width, window_height, window_state, background_file FROM settings WHERE id = 1").ExecuteReader())
-                if (reader.Read())
+            // Before the first save there is no row, and the defaults hold.
+            return Query("SELECT window_left, window_top, window_width, window_height, window_state, background_file FROM settings WHERE id = 1",
+                reader => new Settings
                 {
-                    settings.WindowLeft = reader.GetDouble(0);
-                    settings.WindowTop = reader.GetDouble(1);
-                    settings.WindowWidth = reader.GetDouble(2);
-                    settings.WindowHeight = reader.GetDouble(3);
-                    settings.WindowState = reader.GetInt32(4);
-                    settings.BackgroundFile = reader.GetString(5);
-                }
-            return settings;
+                    WindowLeft = reader.GetDouble(0),
+                    WindowTop = reader.GetDouble(1),
+                    WindowWidth = reader.GetDouble(2),
+                    WindowHeight = reader.GetDouble(3),
+                    WindowState = reader.GetInt32(4),
+                    BackgroundFile = reader.GetString(5)
+                }).FirstOrDefault() ?? new Settings();
         }
 
         public void SaveSettings(Settings settings)
@@ -182,6 +173,16 @@ namespace TaskOrganizer.ServiceClasses
             foreach (var (name, value) in parameters)
                 command.Parameters.AddWithValue(name, value);
             return command;
+        }
+
+        private List<T> Query<T>(string sql, Func<SqliteDataReader, T> read, params (string name, object value)[] parameters)
+        {
+            var rows = new List<T>();
+            using (var command = Command(sql, parameters))
+            using (var reader = command.ExecuteReader())
+                while (reader.Read())
+                    rows.Add(read(reader));
+            return rows;
         }
 
         private void Execute(string sql, params (string name, object value)[] parameters)
