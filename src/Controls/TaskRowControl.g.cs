@@ -206,6 +206,8 @@ namespace TaskOrganizer.Controls {
             else if (e.Key == System.Windows.Input.Key.Escape)
             {
                 e.Handled = true;
+                // The box gets the label's text back first, so losing focus writes nothing.
+                TitleEditBox.Text = TitleLabel.Text;
                 TitleLabel.Visibility = System.Windows.Visibility.Visible;
                 TitleEditBox.Visibility = System.Windows.Visibility.Hidden;
             }

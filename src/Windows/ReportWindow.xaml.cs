@@ -306,8 +306,9 @@ namespace TaskOrganizer.Windows
 
             // Jumps to the first page now, and again when the timer fires 500 ms later.
             documentViewer.FirstPage();
-            //
+            // The handler is taken off first, so each rebuild leaves it subscribed once.
             timer.Interval = new TimeSpan(0, 0, 0, 0, 500);
+            timer.Tick -= new EventHandler(timer_Tick);
             timer.Tick += new EventHandler(timer_Tick);
             timer.Start();
         }
