@@ -4,10 +4,10 @@ namespace TaskOrganizer.DataClasses
     public class ReportSettings
     {
         /// <summary>True puts the collection's name at the top of the report.</summary>
-        public bool IsNoImage;
+        public bool ShowTitle;
         /// <summary>True lets completed goals into the report.</summary>
-        public bool IsNoComment_checkOk;
+        public bool ShowCompleted;
         /// <summary>1 or 2 columns.</summary>
-        public int colunmOfProtocol = 1;
+        public int ColumnCount = 1;
     }
 }

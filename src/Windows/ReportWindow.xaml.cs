@@ -39,7 +39,7 @@ namespace TaskOrganizer.Windows
                 // goals.
                 _list_objects.Add(new ReportRow
                 {
-                    objectState = item,
+                    area = item,
                     isEnable = true,
                     objectName = item.name
                 });
@@ -60,18 +60,18 @@ namespace TaskOrganizer.Windows
             //
             UpdateListObjects();
             //
-            HorisontRadioButton();
+            UpdateColumnToggles();
             //
-            completedCheckBox.IsChecked = !theApp.Data.ReportSettings.IsNoComment_checkOk;
+            completedCheckBox.IsChecked = !theApp.Data.ReportSettings.ShowCompleted;
             // Each box shows the inverse of its stored flag, and its Checked/Unchecked handlers
             // write that same inverse back. Assigning here leaves the settings as they were, but a
             // change of box state rebuilds the report.
-            titleCheckBox.IsChecked = !theApp.Data.ReportSettings.IsNoImage;
+            titleCheckBox.IsChecked = !theApp.Data.ReportSettings.ShowTitle;
             //
             ViewReport();
         }
 
-        private void window_KeyDown(object sender, KeyEventArgs e)
+        private void window_KeyUp(object sender, KeyEventArgs e)
         {
             // Handled on KeyUp, so Escape closes the window when the key is released.
             if (e.Key == Key.Escape) { Close(); }
@@ -95,7 +95,7 @@ namespace TaskOrganizer.Windows
             if (printDlg.ShowDialog() == true)
             {
                 //
-                double PaggerHeight = document.PageHeight;
+                double pageHeight = document.PageHeight;
                 // The on-screen layout is saved here so it can be put back after printing
                 // overrides it with the printer's page size.
                 double pageWidth = document.PageWidth;
@@ -110,16 +110,16 @@ namespace TaskOrganizer.Windows
                 // Fits the columns into the printable width after the padding and one gap.
                 // Example: 816 wide gives (816 - 25 - 40) / 2 = 375.5 for two columns, or 751 for
                 // one.
-                document.ColumnWidth = (document.PageWidth - document.ColumnGap - document.PagePadding.Left - document.PagePadding.Right) / theApp.Data.ReportSettings.colunmOfProtocol;
+                document.ColumnWidth = (document.PageWidth - document.ColumnGap - document.PagePadding.Left - document.PagePadding.Right) / theApp.Data.ReportSettings.ColumnCount;
                 //
                 if (Double.NaN == document.ColumnWidth)
                 {
-                    document.ColumnWidth = (document.PageWidth - 50) / theApp.Data.ReportSettings.colunmOfProtocol;
+                    document.ColumnWidth = (document.PageWidth - 50) / theApp.Data.ReportSettings.ColumnCount;
                 }
                 //
                 printDlg.PrintDocument(((IDocumentPaginatorSource)document).DocumentPaginator, theApp.Data.Collections.First(x => x.collectionId == theApp.Data.CurrentCollectionId).title);
                 //
-                document.PageHeight = PaggerHeight;
+                document.PageHeight = pageHeight;
                 // Restores the on-screen layout saved before printing.
                 document.PageWidth = pageWidth;
                 document.PagePadding = thickness;
@@ -133,42 +133,42 @@ namespace TaskOrganizer.Windows
         /// Click fires after the toggle, so the bound isEnable already holds the new state when the
         /// report is rebuilt.
         /// </summary>
-        private void checkBoxSpotter_Click(object sender, RoutedEventArgs e)
+        private void areaCheckBox_Click(object sender, RoutedEventArgs e)
         {
             ViewReport();
         }
         /// <summary>
-        /// IsNoImage set to true makes ViewReport put the sketch name at the top, so checking "Без
+        /// ShowTitle set to true makes ViewReport put the collection name at the top, so checking "Без
         /// заголовка" clears it.
         /// </summary>
-        private void checkBoxControlerClick2_Click(object sender, RoutedEventArgs e)
+        private void titleCheckBox_Checked(object sender, RoutedEventArgs e)
         {
-            theApp.Data.ReportSettings.IsNoImage = false;
+            theApp.Data.ReportSettings.ShowTitle = false;
             ViewReport();
         }
-        private void checkBoxControlerClick2_Unclick(object sender, RoutedEventArgs e)
+        private void titleCheckBox_Unchecked(object sender, RoutedEventArgs e)
         {
-            theApp.Data.ReportSettings.IsNoImage = true;
+            theApp.Data.ReportSettings.ShowTitle = true;
             ViewReport();
         }
         /// <summary>
-        /// IsNoComment_checkOk set to true lets completed goals into the report, so checking
+        /// ShowCompleted set to true lets completed goals into the report, so checking
         /// "Скрыть выполненные" clears it.
         /// </summary>
-        private void checkBoxControlerСheckOkClick1(object sender, RoutedEventArgs e)
+        private void completedCheckBox_Checked(object sender, RoutedEventArgs e)
         {
-            theApp.Data.ReportSettings.IsNoComment_checkOk = false;
+            theApp.Data.ReportSettings.ShowCompleted = false;
             ViewReport();
         }
-        private void checkBoxControlerСheckOkClick2(object sender, RoutedEventArgs e)
+        private void completedCheckBox_Unchecked(object sender, RoutedEventArgs e)
         {
-            theApp.Data.ReportSettings.IsNoComment_checkOk = true;
+            theApp.Data.ReportSettings.ShowCompleted = true;
             ViewReport();
         }
-        private void HorisontRadioButton()
+        private void UpdateColumnToggles()
         {
             // Any column count other than 1 shows the two-column toggle as active.
-            if (1 == theApp.Data.ReportSettings.colunmOfProtocol)
+            if (1 == theApp.Data.ReportSettings.ColumnCount)
             {
                 onePageToggle.IsChecked = true;
                 twoPageToggle.IsChecked = false;
@@ -200,7 +200,7 @@ namespace TaskOrganizer.Windows
             document.ColumnGap = 25;
             // The width is derived from the viewer's current width. Example: a 750 wide viewer
             // with two columns gives (750 - 70) / 2 = 340 per column.
-            document.ColumnWidth = (ReportWidth - 70) / theApp.Data.ReportSettings.colunmOfProtocol;
+            document.ColumnWidth = (ReportWidth - 70) / theApp.Data.ReportSettings.ColumnCount;
             document.Blocks.Clear();
             //
             foreach (ReportRow item in _list_objects) // Если включен в селекцию
@@ -214,7 +214,7 @@ namespace TaskOrganizer.Windows
                         FontFamily = new FontFamily("Segoe UI"),
                         Margin = new Thickness(20, 40, 0, 0),
                     };
-                    pLabel.Inlines.Add(new Run(item.objectState.name));
+                    pLabel.Inlines.Add(new Run(item.area.name));
                     //
                     BlockUIContainer pLine = new BlockUIContainer(new Rectangle
                     {
@@ -230,14 +230,14 @@ namespace TaskOrganizer.Windows
                     document.Blocks.Add(pLabel);
                     document.Blocks.Add(pLine);
                     //
-                    foreach (Goal _sketchState in item.objectState.goals)
+                    foreach (Goal goal in item.area.goals)
                     {
 
-                        // Only goals of the current sketch that belong to this area are listed.
-                        if (_sketchState.collectionId == theApp.Data.CurrentCollectionId && _sketchState.areaId == item.objectState.areaId)
+                        // Only goals of the current collection that belong to this area are listed.
+                        if (goal.collectionId == theApp.Data.CurrentCollectionId && goal.areaId == item.area.areaId)
                         {
                             //
-                            if (theApp.Data.ReportSettings.IsNoComment_checkOk || !_sketchState.IsDone)
+                            if (theApp.Data.ReportSettings.ShowCompleted || !goal.IsDone)
                             {
 
                                 //
@@ -255,7 +255,7 @@ namespace TaskOrganizer.Windows
                                 bi3.BeginInit();
                                 // Done goals get the check-ok icon, the rest get
                                 // check-no.
-                                if (_sketchState.IsDone)
+                                if (goal.IsDone)
                                 {
                                     bi3.UriSource = new Uri("pack://application:,,,/Resources/check-ok.png");
                                 }
@@ -270,7 +270,7 @@ namespace TaskOrganizer.Windows
                                 im.Margin = new Thickness(2, 2, 2, 2);
                                 im.VerticalAlignment = System.Windows.VerticalAlignment.Center;
                                 par.Inlines.Add(im);
-                                par.Inlines.Add(new Run(_L("- ") + _sketchState.name) { BaselineAlignment = System.Windows.BaselineAlignment.Center });
+                                par.Inlines.Add(new Run(_L("- ") + goal.name) { BaselineAlignment = System.Windows.BaselineAlignment.Center });
                                 //
                                 document.Blocks.Add(par);
                                 //
@@ -288,7 +288,7 @@ namespace TaskOrganizer.Windows
                 Margin = new Thickness(0, 40, 0, 0)
             };
 
-            if (theApp.Data.ReportSettings.IsNoImage == true)
+            if (theApp.Data.ReportSettings.ShowTitle == true)
             {
                 Run run = new Run(theApp.Data.Collections.First(x => x.collectionId == theApp.Data.CurrentCollectionId).title);
                 pName.Inlines.Add(run);
@@ -315,24 +315,24 @@ namespace TaskOrganizer.Windows
         /// <summary>
         /// отчет: режим печати объекта
         /// </summary>
-        private void Horisont()
+        private void ToggleColumnCount()
         {
             // Either toggle flips the count between 1 and 2, so clicking the one already on
             // switches to the other. Any value other than 1 becomes 1.
-            if (1 == theApp.Data.ReportSettings.colunmOfProtocol)
+            if (1 == theApp.Data.ReportSettings.ColumnCount)
             {
-                theApp.Data.ReportSettings.colunmOfProtocol = 2;
+                theApp.Data.ReportSettings.ColumnCount = 2;
             }
             else
             {
-                theApp.Data.ReportSettings.colunmOfProtocol = 1;
+                theApp.Data.ReportSettings.ColumnCount = 1;
             }
             //
-            HorisontRadioButton();
+            UpdateColumnToggles();
         }
-        private void radioButtonHorisont_Click(object sender, RoutedEventArgs e)
+        private void columnToggle_Click(object sender, RoutedEventArgs e)
         {
-            Horisont();
+            ToggleColumnCount();
             ViewReport();
         }
 
@@ -341,14 +341,14 @@ namespace TaskOrganizer.Windows
         /// <summary>
         /// Кнопка: свернуть окно
         /// </summary>
-        private void buttonMinimized_Click(object sender, RoutedEventArgs e)
+        private void buttonMinimize_Click(object sender, RoutedEventArgs e)
         {
             WindowState = WindowState.Minimized;
         }
         /// <summary>
         /// Кнопка: развернуть окно
         /// </summary>
-        private void buttonMaximazed_Click(object sender, RoutedEventArgs e)
+        private void buttonMaximize_Click(object sender, RoutedEventArgs e)
         {
             WindowState = WindowState.Maximized;
         }
