@@ -65,9 +65,9 @@ namespace TaskOrganizer.Windows
                 // The list is rebuilt from the database rather than appended to, so it matches the
                 // stored rows and their ids.
                 this.theApp.Data.Collections.Clear();
-                foreach (var proj in this.theApp.Data.Database.GetCollections(this.theApp.Data.CurrentProjectId))
+                foreach (var collection in this.theApp.Data.Database.GetCollections(this.theApp.Data.CurrentProjectId))
                 {
-                    this.theApp.Data.Collections.Add(proj);
+                    this.theApp.Data.Collections.Add(collection);
                 }
             }
             // Setting ItemsSource to null first makes the ListBox re-read the same collection

@@ -24,7 +24,7 @@ namespace TaskOrganizer.Windows
 
         private void Window_Loaded(object sender, RoutedEventArgs e)
         {
-            path.Visibility = Visibility.Hidden;
+            BusyIndicator.Visibility = Visibility.Hidden;
             // List<T> raises no change notifications, so the source is cleared and set again to
             // make the ListView re-read it.
             this.ActivationsList.ItemsSource = null;
@@ -36,7 +36,7 @@ namespace TaskOrganizer.Windows
             
         }
 
-        private void b2_Click(object sender, RoutedEventArgs e)
+        private void CloseButton_Click(object sender, RoutedEventArgs e)
         {
             this.Close();
         }
@@ -58,7 +58,7 @@ namespace TaskOrganizer.Windows
 
             if (this.ActivationsList.SelectedItems.Count > 0)
             {
-                path.Visibility = Visibility.Visible;
+                BusyIndicator.Visibility = Visibility.Visible;
                 var bw = new BackgroundWorker();
 
                 bw.DoWork += new DoWorkEventHandler(delegate (Object o, DoWorkEventArgs ea)
@@ -80,9 +80,9 @@ namespace TaskOrganizer.Windows
                         {
                             try
                             {
-                                ApiReponse<object> Rresult = Newtonsoft.Json.JsonConvert.DeserializeObject<ApiReponse<object>>(result.Content);
+                                ApiReponse<object> response = Newtonsoft.Json.JsonConvert.DeserializeObject<ApiReponse<object>>(result.Content);
 
-                                if ("OK" == Rresult.Status && "DEACTIVATED" == Rresult.resultData.ToString())
+                                if ("OK" == response.Status && "DEACTIVATED" == response.resultData.ToString())
                                 {
                                     // ReportProgress runs the handler on the UI thread, which is
                                     // where Activations may be changed.
@@ -96,7 +96,7 @@ namespace TaskOrganizer.Windows
 
                 bw.RunWorkerCompleted += new RunWorkerCompletedEventHandler(delegate (Object o, RunWorkerCompletedEventArgs e2)
                 {
-                    path.Visibility = Visibility.Hidden;
+                    BusyIndicator.Visibility = Visibility.Hidden;
                     // The dialog stays open while any activation is left.
                     if (Activations.Count == 0)
                         this.Close();

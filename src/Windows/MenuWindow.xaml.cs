@@ -40,12 +40,12 @@ namespace TaskOrganizer.Windows
             Process.Start(Properties.Resources.OrderUrl);
         } // ButtonShopClick
 
-        private void ButtonStartDataDir_Click(object sender, RoutedEventArgs e)
+        private void OptionsButton_Click(object sender, RoutedEventArgs e)
         {
-            var dewp = new ExtrasWindow{Owner = this};
+            var extrasWindow = new ExtrasWindow{Owner = this};
             // ShowDialog blocks until the extras dialog closes, so the subscription button is
             // refreshed only after its changes are made.
-            dewp.ShowDialog();
+            extrasWindow.ShowDialog();
 
             theApp.UpdateSubscriptionButton();
         }

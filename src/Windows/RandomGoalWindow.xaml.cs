@@ -43,8 +43,8 @@ namespace TaskOrganizer.Windows
             // its position in areas.
             AreaFilter.Items.Add(new ComboBoxItem { Content = _L("All"), Tag = -1 });
 
-            foreach (var la in theApp.Data.Areas)
-                AreaFilter.Items.Add(new ComboBoxItem { Content = la.name, Tag = la.areaId });
+            foreach (var area in theApp.Data.Areas)
+                AreaFilter.Items.Add(new ComboBoxItem { Content = area.name, Tag = area.areaId });
 
             // Select "All" when every area or no area is current; otherwise select the first
             // current area.
@@ -84,7 +84,7 @@ namespace TaskOrganizer.Windows
         } // Window_PreviewKeyDown
 
         // Evaluates the done pressed button method
-        private void StartButton_Click(object sender, RoutedEventArgs e)
+        private void DoneButton_Click(object sender, RoutedEventArgs e)
         {
             if (null == CurrentGoal)
                 return;
@@ -96,7 +96,7 @@ namespace TaskOrganizer.Windows
             GetRandomGoal();
 
             ShowGoal();
-        } // StartButton_Click
+        } // DoneButton_Click
 
         // Evaluates the close pressed button method
         private void CancelButton_Click(object sender, RoutedEventArgs e)
@@ -105,25 +105,25 @@ namespace TaskOrganizer.Windows
         } // CancelButton_Click
 
         // Evaluates the next pressed button method
-        private void ButtonRandom_Click(object sender, RoutedEventArgs e)
+        private void NextButton_Click(object sender, RoutedEventArgs e)
         {
             GetRandomGoal();
             ShowGoal();
-        } // ButtonRandom_Click
+        } // NextButton_Click
 
         // Evaluates the Priority combobox selected changed method
-        private void ComboBox_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        private void PriorityFilter_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             GetRandomGoal();
             ShowGoal();
-        } // ComboBox_SelectionChanged
+        } // PriorityFilter_SelectionChanged
 
         // Evaluates the Area combobox selected changed method
-        private void ComboBox_SelectionChanged_1(object sender, SelectionChangedEventArgs e)
+        private void AreaFilter_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             GetRandomGoal();
             ShowGoal();
-        } // ComboBox_SelectionChanged_1
+        } // AreaFilter_SelectionChanged
 
         // Shows the current goal method
         private void ShowGoal()

@@ -23,7 +23,7 @@ namespace TaskOrganizer.Windows
         {
             this.DialogResult = true;
         }
-        private void txtProjectName_KeyUp(object sender, KeyEventArgs e)
+        private void NameTextBox_KeyUp(object sender, KeyEventArgs e)
         {
 
         }
